@@ -1,0 +1,7 @@
+namespace DfliConv2Gui.Converter.Enums {
+    internal enum GeneralFliRasterModes {
+        ChromaDma,
+        LumaDma,
+        NoDma
+    }
+}
