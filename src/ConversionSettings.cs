@@ -15,7 +15,7 @@ namespace DfliConv2Gui
 		/// <summary>
 		/// Indexed by the raster mode's numeric value, so the enum order must match c, l, -.
 		/// </summary>
-		private static readonly string[] RasterModeChars = new[] { "c", "l", "-" };
+		internal static readonly string[] RasterModeChars = new[] { "c", "l", "-" };
 
 		public GraphicModes GraphicMode { get; set; } = GraphicModes.MultiDFLI;
 		public DitheringMethods DitheringMethod { get; set; } = DitheringMethods.Point5;

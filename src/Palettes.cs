@@ -57,7 +57,7 @@ namespace DfliConv2Gui
 			Names = _filenames.Select(s => Path.GetFileNameWithoutExtension(s)).ToArray();
 
 			// Default stays null when no TED-default.png is present.
-			var defaultFilename = _filenames.SingleOrDefault(s => s.EndsWith(@"\TED-default.png", StringComparison.InvariantCultureIgnoreCase));
+			var defaultFilename = _filenames.SingleOrDefault(s => Path.GetFileName(s).Equals(@"TED-default.png", StringComparison.InvariantCultureIgnoreCase));
 			if (!string.IsNullOrEmpty(defaultFilename))
 			{
 				Default = new Palette(defaultFilename, Path.GetFileNameWithoutExtension(defaultFilename));

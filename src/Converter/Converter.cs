@@ -216,7 +216,7 @@ namespace DfliConv2Gui.Converter {
                         
                     // update converter state
                     State = newState;
-                }, _cancellationToken
+                }
             );
 
             return _task;
