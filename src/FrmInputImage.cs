@@ -253,14 +253,14 @@ namespace DfliConv2Gui
                     _originalImage = new Bitmap(image);
                 }
 
-                // Control sizes must be set on the UI thread, not on the worker.
+                // Control sizes must be set on the UI thread, not on the worker; the picture is drawn
+                // there too, so that no paint reads it while it is drawn.
                 Invoke((MethodInvoker)(() =>
                 {
                     SetSize(GetImageSize(), _zoomFactor);
+                    ApplyModifications();
+                    PbImage.Invalidate();
                 }));
-
-                ApplyModifications();
-                PbImage.Invalidate();
             });
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using DfliConv2Gui.Converter.Enums;
 using DfliConv2Gui.Properties;
@@ -226,8 +225,7 @@ namespace DfliConv2Gui.Tests
                 var commandLine = frmMain.GetCommandLine();
                 frmMain.BtnConvert.PerformClick();
                 Assert.False(frmMain.BtnConvert.Enabled);
-                Ui.Wait(Task.Run(() => { while (frmMain.LblState.Text == "Busy") System.Threading.Thread.Sleep(20); }));
-                Ui.Pump(500);
+                Ui.Wait(() => frmMain.BtnConvert.Enabled);
 
                 Assert.Equal("Done", frmMain.LblState.Text);
                 Assert.StartsWith(Path.Combine(Paths.DfliConv2Folder, "dfliconv2.bat") + " " + commandLine, frmMain.TxtLog.Text);
@@ -264,8 +262,8 @@ namespace DfliConv2Gui.Tests
             {
                 frmMain.ChkExtendCrop.Checked = false;
                 var conversion = frmMain.ConvertAsync();
-                Ui.Pump(1500);
-                Assert.True(frmMain.BtnCancel.Enabled);
+                Ui.Wait(() => frmMain.BtnCancel.Enabled);
+                Ui.Pump(500);
                 frmMain.BtnCancel.PerformClick();
                 Ui.Wait(conversion);
 

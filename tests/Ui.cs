@@ -44,16 +44,21 @@ namespace DfliConv2Gui.Tests
         }
 
         /// <summary>
-        /// Waits with the window messages going on, since the task comes back to this thread.
+        /// Waits with the window messages going on, since the awaits come back to this thread.
         /// </summary>
-        public static void Wait(Task task)
+        public static void Wait(Func<bool> condition)
         {
             var end = DateTime.Now.AddSeconds(60);
-            while (!task.IsCompleted && DateTime.Now < end)
+            while (!condition() && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        public static void Wait(Task task)
+        {
+            Wait(() => task.IsCompleted);
             task.GetAwaiter().GetResult();
         }
 
