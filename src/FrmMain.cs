@@ -41,7 +41,6 @@ namespace DfliConv2Gui
         private readonly CheckBox[] _chkColors;
         private readonly ComboBox[] _ccbColors;
         private bool _updatingControls;
-        private bool _imageLoaded;
 
         #endregion
 
@@ -301,7 +300,6 @@ namespace DfliConv2Gui
             Properties.Settings.Default.RecentFiles = AddRecent(Properties.Settings.Default.RecentFiles, path);
             FillRecentMenus();
 
-            _imageLoaded = true;
             BtnConvert.Enabled = !BtnCancel.Enabled;
         }
 
@@ -346,7 +344,7 @@ namespace DfliConv2Gui
                     _frmOutputImage.Show(this);
                 MnuFileSaveResult.Enabled = _converter.ResultFiles.Count > 0;
             }
-            BtnConvert.Enabled = _imageLoaded;
+            BtnConvert.Enabled = true;
         }
 
         /// <summary>
