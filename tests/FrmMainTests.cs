@@ -86,7 +86,7 @@ namespace DfliConv2Gui.Tests
                 Assert.Equal(existing, frmMain.MnuFileRecentImages.DropDownItems.Cast<ToolStripItem>().Single().Text);
 
                 frmMain.MnuFileRecentImages.DropDownItems[0].PerformClick();
-                Ui.Pump(500);
+                Ui.Wait(() => frmMain.BtnConvert.Enabled);
                 Assert.True(frmMain.BtnConvert.Enabled);
                 frmMain.Close();
             }
