@@ -36,11 +36,7 @@ namespace DfliConv2Gui.Tests
         public static void Pump(int milliseconds)
         {
             var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Wait(() => DateTime.Now >= end);
         }
 
         /// <summary>
