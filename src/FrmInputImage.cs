@@ -198,6 +198,8 @@ namespace DfliConv2Gui
             imageAttributes.SetGamma(Gamma, ColorAdjustType.Bitmap);
             Graphics g = Graphics.FromImage(_adjustedImage);
             g.DrawImage(_originalImage, new Rectangle(0, 0, _adjustedImage.Width, _adjustedImage.Height), 0, 0, _originalImage.Width, _originalImage.Height, GraphicsUnit.Pixel, imageAttributes);
+            g.Dispose();
+            imageAttributes.Dispose();
         }
 
         /// <summary>
@@ -248,15 +250,18 @@ namespace DfliConv2Gui
             {
                 // Copying into a new Bitmap lets the using block release the file that
                 // Image.FromFile keeps open.
+                Bitmap bitmap;
                 using (var image = Image.FromFile(path))
                 {
-                    _originalImage = new Bitmap(image);
+                    bitmap = new Bitmap(image);
                 }
 
-                // Control sizes must be set on the UI thread, not on the worker; the picture is drawn
-                // there too, so that no paint reads it while it is drawn.
+                // Control sizes must be set on the UI thread, not on the worker; the picture is taken
+                // and drawn there too, so that no paint or slider reads it while it changes.
                 Invoke((MethodInvoker)(() =>
                 {
+                    _originalImage?.Dispose();
+                    _originalImage = bitmap;
                     SetSize(GetImageSize(), _zoomFactor);
                     ApplyModifications();
                     PbImage.Invalidate();
@@ -361,6 +366,10 @@ namespace DfliConv2Gui
             if (_adjustedImage == null)
                 throw new ArgumentNullException(nameof(_adjustedImage));
 
+            // The task saves its own copy, so a slider that redraws the picture meanwhile does not
+            // dispose it under the save.
+            var adjustedImage = new Bitmap(_adjustedImage);
+
             return Task.Factory.StartNew(() =>
             {
                 Image image;
@@ -368,19 +377,20 @@ namespace DfliConv2Gui
                 if (extendCrop)
                 {
                     image = new Bitmap(320, 200);
-                    CopyImage(_adjustedImage, image);
+                    CopyImage(adjustedImage, image);
                 }
                 else
                 {
-                    image = _adjustedImage;
+                    image = adjustedImage;
                 }
 
                 image.Save(path, ImageFormat.Bmp);
                 var size = image.Size;
-                // Only the temporary 320×200 bitmap is disposed here; _adjustedImage belongs to
-                // the form.
+                // The temporary 320×200 bitmap and the copy are disposed here; _adjustedImage
+                // belongs to the form.
                 if (extendCrop)
                     image.Dispose();
+                adjustedImage.Dispose();
 
                 return size;
             });

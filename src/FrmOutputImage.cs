@@ -81,16 +81,20 @@ namespace DfliConv2Gui
 			{
 				// The file is copied into a new Bitmap and the original disposed so the file is
 				// not kept locked.
+				Bitmap bitmap;
 				using (var image = System.Drawing.Image.FromFile(path))
 				{
-					_image = new Bitmap(image);
+					bitmap = new Bitmap(image);
 				}
-				// Resizing touches controls, so it must run on the UI thread.
+				// Resizing and repainting touch controls, so they run on the UI thread; the image
+				// is swapped there too, so that no paint reads it before the resize.
 				Invoke(new MethodInvoker(delegate
 				{
+					_image?.Dispose();
+					_image = bitmap;
 					SetSize(GetImageSize(), _zoomFactor);
+					PbImage.Invalidate();
 				}));
-				PbImage.Invalidate();
 			});
 		}
 

@@ -115,6 +115,10 @@ namespace DfliConv2Gui.Tests
                 var grey = Pixel();
                 Assert.Equal(grey.R, grey.G);
                 Assert.Equal(grey.G, grey.B);
+
+                // A range above the first one, set lower bound first.
+                using (var trackBar = new UserControls.TrackBar { Minimum = 2, Maximum = 5 })
+                    Assert.Equal(2, trackBar.Value);
                 frmMain.Close();
             }
         }
@@ -235,12 +239,16 @@ namespace DfliConv2Gui.Tests
                 Assert.Equal(new Size(320, 200), Ui.Find<PictureBox>(output, "PbImage").Size);
                 Assert.True(frmMain.MnuFileSaveResult.Enabled);
                 Assert.True(frmMain.BtnConvert.Enabled);
+
+                // Again with the Output Image window shown.
+                Ui.Wait(frmMain.ConvertAsync());
+                Assert.Equal("Done", frmMain.LblState.Text);
                 frmMain.Close();
             }
         }
 
         [Fact]
-        public void AWrongParameterEndsInFailedWithTheConvertersMessage()
+        public void AWrongParameterOrAMissingConverterEndsInFailed()
         {
             using (var frmMain = StartWithPicture())
             {
@@ -251,6 +259,22 @@ namespace DfliConv2Gui.Tests
                 Assert.Contains("unknown option -x", frmMain.TxtLog.Text);
                 Assert.False(frmMain.MnuFileSaveResult.Enabled);
                 Assert.True(frmMain.BtnConvert.Enabled);
+
+                frmMain.TxtAdditionalParameters.Text = "";
+                var bat = Path.Combine(Paths.DfliConv2Folder, "dfliconv2.bat");
+                File.Move(bat, bat + ".gone");
+                try
+                {
+                    Ui.Wait(frmMain.ConvertAsync());
+                }
+                finally
+                {
+                    File.Move(bat + ".gone", bat);
+                }
+                Assert.Equal("Failed", frmMain.LblState.Text);
+                Assert.StartsWith(bat, frmMain.TxtLog.Text);
+                Ui.Wait(frmMain.ConvertAsync());
+                Assert.Equal("Done", frmMain.LblState.Text);
                 frmMain.Close();
             }
         }

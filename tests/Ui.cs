@@ -20,6 +20,8 @@ namespace DfliConv2Gui.Tests
         /// </summary>
         public static FrmMain Start()
         {
+            // As under a debugger: a control touched off its own thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var frmMain = new FrmMain();
             frmMain.Show();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
@@ -141,15 +142,12 @@ namespace DfliConv2Gui.Converter {
             // delete stale log
             Log = null;
 
+            // Made before the task starts, so a Cancel right after this call stops this run.
+            _cancellationTokenSource = new CancellationTokenSource();
+            _cancellationToken = _cancellationTokenSource.Token;
+
             // execute converter task
             _task = Task.Factory.StartNew(() => {
-                    _cancellationTokenSource = new CancellationTokenSource();
-                    _cancellationToken = _cancellationTokenSource.Token;
-
-                    // On cancel the callback kills the process, which then ends with a nonzero
-                    // exit code.
-                    var cancellationRegistration = _cancellationToken.Register(CancellationCallback);
-
                     // prepare process
                     var batFile = Path.Combine(Paths.DfliConv2Folder, "dfliconv2.bat");
 
@@ -162,11 +160,26 @@ namespace DfliConv2Gui.Converter {
                     };
 
                     // run process
-                    _process = Process.Start(processStartInfo);
+                    try {
+                        _process = Process.Start(processStartInfo);
+                    } catch (Win32Exception e) {
+                        // A converter that cannot be started ends the run as Failed.
+                        Log = batFile + " " + commandLineParameters + Environment.NewLine + e.Message;
+                    }
+
+                    // On cancel the callback kills the process, which then ends with a nonzero
+                    // exit code. Registered after the start, so a cancel requested before it
+                    // kills the process at once.
+                    var cancellationRegistration = _cancellationToken.Register(CancellationCallback);
                     
                     ConverterStates newState;
                     
                     if (_process != null) {
+                        // Both pipes are read while the process runs, so it never blocks on a
+                        // full pipe.
+                        var errorsTask = _process.StandardError.ReadToEndAsync();
+                        var output = _process.StandardOutput.ReadToEnd();
+                        var errors = errorsTask.Result;
                         _process.WaitForExit();
                         
                         // Cancelled is reported only for a nonzero exit after a cancel request. A
@@ -174,9 +187,6 @@ namespace DfliConv2Gui.Converter {
                         newState = _process.ExitCode == 0
                                 ? ConverterStates.Done
                                 : _cancellationToken.IsCancellationRequested ? ConverterStates.Cancelled : ConverterStates.Failed;
-
-                        var errors = _process.StandardError.ReadToEnd();
-                        var output = _process.StandardOutput.ReadToEnd();
 
                         // create log file
                         var logSb = new StringBuilder();
@@ -191,6 +201,7 @@ namespace DfliConv2Gui.Converter {
 
                         Log = logSb.ToString();
                         
+                        _process.Dispose();
                         _process = null;
                     } else {
                         newState = ConverterStates.Failed;

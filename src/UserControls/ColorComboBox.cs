@@ -68,7 +68,8 @@ namespace DfliConv2Gui.UserControls {
             using (GraphicsPath p = GetStringPath(Items[e.Index].ToString(), e.Graphics.DpiX, e.Bounds, Font, StringFormat.GenericTypographic)) {
                 // The black outline is drawn before the white fill, so the fill covers its inner
                 // half. This keeps the name readable on light and dark colours.
-                e.Graphics.DrawPath(new Pen(Color.Black, 2), p);
+                using (var pen = new Pen(Color.Black, 2))
+                    e.Graphics.DrawPath(pen, p);
                 e.Graphics.FillPath(Brushes.White, p);
             }
 

@@ -29,6 +29,8 @@ namespace DfliConv2Gui.UserControls {
             get => _minimumValue;
             set {
                 _minimumValue = value;
+                // The maximum is raised first, so the clamped value below fits the inner controls.
+                if (_maximumValue < _minimumValue) Maximum = _minimumValue;
 
                 // Clamps the current value before the inner controls get the new bound.
                 if (Value < _minimumValue) Value = _minimumValue;
@@ -44,6 +46,8 @@ namespace DfliConv2Gui.UserControls {
             get => _maximumValue;
             set {
                 _maximumValue = value;
+                // Likewise the minimum is lowered first.
+                if (_minimumValue > _maximumValue) Minimum = _maximumValue;
             
                 if (Value > _maximumValue) Value = _maximumValue;
 
