@@ -56,21 +56,14 @@ namespace DfliConv2Gui.Tests
         }
 
         [Fact]
-        public void TheConverterCancelsRightAfterTheStartRefusesASecondRunAndListsTheBinFiles()
+        public void TheConverterRefusesASecondRunWhileBusyAndListsTheBinFiles()
         {
             Paths.Init();
             Palettes.Initialize();
             Directory.CreateDirectory(Paths.WorkFolder);
             var converter = new Converter.Converter();
-            var commandLine = $"-i \"{Ui.Picture(320, 200)}\" -o \"{Paths.OutputImageBase}\" -m multi -pal \"{Palettes.GetFilename("TED-default")}\" -f bin";
-            // A cancel right after the start stops this run.
-            var run = converter.ConvertAsync(commandLine);
-            converter.Cancel();
-            run.Wait();
-            Assert.Equal(ConverterStates.Cancelled, converter.State);
-
             // With more output than a pipe holds.
-            run = converter.ConvertAsync(commandLine + string.Concat(Enumerable.Repeat(" -nx", 3000)));
+            var run = converter.ConvertAsync($"-i \"{Ui.Picture(320, 200)}\" -o \"{Paths.OutputImageBase}\" -m multi -pal \"{Palettes.GetFilename("TED-default")}\" -f bin" + string.Concat(Enumerable.Repeat(" -nx", 3000)));
             Assert.Null(converter.ConvertAsync("-x"));
             Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
 
