@@ -214,16 +214,16 @@ namespace DfliConv2Gui
                 product[r] = new float[5];
 
             const int dimension = 5;
-            var column = new float[5];
+            var column = new float[dimension];
 
-            for (int j = 0; j < 5; j++)
+            for (int j = 0; j < dimension; j++)
             {
-                for (int k = 0; k < 5; k++)
+                for (int k = 0; k < dimension; k++)
                 {
                     column[k] = f1[k][j];
                 }
 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < dimension; i++)
                 {
                     float[] row = f2[i];
                     float s = 0;
