@@ -9,7 +9,7 @@ namespace DfliConv2Gui
 {
     internal partial class FrmInputImage : Form
     {
-        #region Construction
+        #region Fields
 
         private readonly FrmMain _frmMain;
         private bool _shownFirst;
