@@ -41,8 +41,7 @@ namespace DfliConv2Gui
 
 		public void SaveToFile(string path)
 		{
-			// Eight raster modes become one character each, e.g. "cllllcll"... for the default
-			// "clllclll".
+			// Eight raster modes become one character each, e.g. "clllclll" for the default.
 			var grmString = string.Join(string.Empty, GeneralFliRasterModes.Select(s => RasterModeChars[(int)s]));
 			var sb = new StringBuilder();
 			sb.AppendLine($@"{nameof(GraphicMode)}={GraphicMode}");
@@ -71,8 +70,7 @@ namespace DfliConv2Gui
 		public static ConversionSettings LoadFromFile(string path)
 		{
 			var cs = new ConversionSettings();
-			var linesFromFile = File.ReadAllLines(path);
-			foreach (var line in linesFromFile)
+			foreach (var line in File.ReadAllLines(path))
 			{
 				// A value containing '=' splits into more than two parts and that line is skipped,
 				// keeping the default.
