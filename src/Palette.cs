@@ -66,9 +66,9 @@ namespace DfliConv2Gui
 			for (byte i = 0; i < 128; i++)
 			{
 				var paletteColor = _colors[i];
-				var distanceR = System.Math.Pow(System.Convert.ToDouble(paletteColor.R) - System.Convert.ToDouble(color.R), 2.0);
-				var distanceG = System.Math.Pow(System.Convert.ToDouble(paletteColor.G) - System.Convert.ToDouble(color.G), 2.0);
-				var distanceB = System.Math.Pow(System.Convert.ToDouble(paletteColor.B) - System.Convert.ToDouble(color.B), 2.0);
+				var distanceR = System.Math.Pow(paletteColor.R - color.R, 2.0);
+				var distanceG = System.Math.Pow(paletteColor.G - color.G, 2.0);
+				var distanceB = System.Math.Pow(paletteColor.B - color.B, 2.0);
 
 				var distance = System.Math.Sqrt(distanceR + distanceG + distanceB);
 
