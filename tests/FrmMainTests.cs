@@ -11,7 +11,7 @@ using Xunit;
 namespace DfliConv2Gui.Tests
 {
     /// <summary>
-    /// One test a job of the main window, as a user starts and drives it.
+    /// What the main window does, one test each, as a user starts and drives it.
     /// </summary>
     public class FrmMainTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace DfliConv2Gui.Tests
 {
     /// <summary>
-    /// The rules, branches and error paths that the jobs rest on.
+    /// The rules, branches and error paths that the main window's work rests on.
     /// </summary>
     public class RulesTests
     {
